@@ -37,6 +37,12 @@ namespace alleTo
         }
     }
 
+    // The managed copy of the fields read from `struct passwd`
+    public class Passwd
+    {
+        public string pw_name;
+    }
+
     // The data returned matches C's `struct passwd` from the perspective of macOS
     internal struct _Passwd_macOS {
         public IntPtr pw_name;
