@@ -27,12 +27,13 @@ namespace alleTo
         }
         public static Passwd Invoke(uint uid) {
             IntPtr passwdPtr = libc_getpwuid(uid);
+            if (passwdPtr == IntPtr.Zero) return null;
             return CopyStuff(passwdPtr);
         }
 
         static void Main(string[] args)
         {
-            // A zero pointer from getpwuid, meaning no such user, is passed on unchecked.
+            // Invoke returns null where there is no such user.
             Passwd pw = Invoke(501);
         }
     }

@@ -20,5 +20,6 @@ public class Tests
     public void InvokeReturnsName()
     {
         Assert.Equal("root", unmanagedAuto.Invoke(0).pw_name);
+        Assert.Null(unmanagedAuto.Invoke(4000000000));
     }
 }
