@@ -34,7 +34,7 @@ namespace alleTo
         static void Main(string[] args)
         {
             // Invoke returns null where there is no such user.
-            Passwd pw = Invoke(501);
+            Invoke(501);
         }
     }
 
